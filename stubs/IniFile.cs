@@ -1,5 +1,6 @@
 // Stand-in for the BLSoft library's IniFile, which no registry serves: reads and writes the
 // [Section] and Key=Value lines of a text file in plain managed code.
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -64,14 +65,14 @@ namespace BLSoft {
             for ( int i = 0; i < lines.Count; i++ ) {
                 string line = lines[i].Trim();
                 if ( line.StartsWith( "[" ) && line.EndsWith( "]" ) ) {
-                    inSection = string.Equals( line.Substring( 1, line.Length - 2 ).Trim(), section, System.StringComparison.OrdinalIgnoreCase );
+                    inSection = string.Equals( line.Substring( 1, line.Length - 2 ).Trim(), section, StringComparison.OrdinalIgnoreCase );
                     if ( inSection ) {
                         end = i + 1;
                     }
                 } else if ( inSection && line.Length > 0 ) {
                     end = i + 1;
                     int equals = line.IndexOf( '=' );
-                    if ( equals > 0 && string.Equals( line.Substring( 0, equals ).Trim(), key, System.StringComparison.OrdinalIgnoreCase ) ) {
+                    if ( equals > 0 && string.Equals( line.Substring( 0, equals ).Trim(), key, StringComparison.OrdinalIgnoreCase ) ) {
                         return i;
                     }
                 }
